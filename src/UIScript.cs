@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using AccelerationHelper;
 
 /// <summary>
 /// Bike selection screen. Counter is the shown bike (0 to 2). Unlock state, prices, coins and the
