@@ -138,7 +138,13 @@ public static class Scenes {
 		Tagged ("Obstacle", Make ("Obstacle", -3, 2, 140)).AddComponent<Collider> ().radius = 1.5f;
 
 		GameObject npc = Make ("NPC", 5, 0, -10);
-		npc.AddComponent<NavMeshAgent> ();
+		npc.AddComponent<Animation> ();
+		AutoAnimateNPC animated = npc.AddComponent<AutoAnimateNPC> ();
+		animated.walkAnim = new AnimationClip { name = "walk" };
+		animated.idleAnim = new AnimationClip { name = "idle" };
+		animated.overrideAnimationSpeeds = true;
+		animated.walkAnimSpeedModifier = 1.5f;
+		animated.idleAnimSpeedModifier = 0.5f;
 		npc.AddComponent<EnemyMovement> ();
 		Tagged ("Target", Make ("Target", 5, 0, 20));
 	}

@@ -21,6 +21,18 @@ public class AutoAnimateNPC : MonoBehaviour {
 	void  Start (){
 		lastPos = transform.position;
 		if(overrideAnimationSpeeds){
+			GetComponent<Animation>()[walkAnim.name].speed = walkAnimSpeedModifier;
+			GetComponent<Animation>()[idleAnim.name].speed = idleAnimSpeedModifier;
 		}
+	}
+
+	// Walks while the object moves, idles while it stands.
+	void  Update (){
+		if(Vector3.Distance(transform.position, lastPos) > 0){
+			GetComponent<Animation>().CrossFade(walkAnim.name);
+		} else {
+			GetComponent<Animation>().CrossFade(idleAnim.name);
+		}
+		lastPos = transform.position;
 	}
 }

@@ -70,6 +70,18 @@ public class BikeSelectionTests : SceneTest {
 	}
 
 	[Fact]
+	public void BackFromLockedBikeThreeToUnlockedBikeTwoHidesThePrice () {
+		PlayerPrefs.SetString ("Bike2Locked", "False");
+		Load ("BikeSelection");
+		Next ();
+		Next ();
+		Assert.True (Shows ("Bike3Price"));
+		Click ("UIScript", "PrevBike");
+		Scenes.Run (0.5f);
+		Assert.False (Shows ("Bike3Price"));
+	}
+
+	[Fact]
 	public void SelectBikeSavesTheShownBike () {
 		Load ("BikeSelection");
 		Next ();

@@ -157,6 +157,32 @@ public class RideTests : SceneTest {
 	}
 
 	[Fact]
+	public void CarCountFollowsTheCarsSpawnedAndRemoved () {
+		Load ("Bike");
+		EnemyManager traffic = Find<EnemyManager> ("EnemyManager");
+		Find<Distance> ("Distance").distanceTravelled = 20;
+		Scenes.Run (5.1f);
+		Assert.Equal (1, traffic.carCount);
+		GameObject.FindGameObjectWithTag ("Car").transform.position = new Vector3 (0, -2, 0);
+		Scenes.Run (Scenes.FrameTime);
+		Assert.Equal (0, traffic.carCount);
+	}
+
+	[Fact]
+	public void NpcWalksToTheTargetThenIdles () {
+		Load ("Bike");
+		AutoAnimateNPC npc = Find<AutoAnimateNPC> ("NPC");
+		Animation animation = Find<Animation> ("NPC");
+		Assert.Equal (npc.walkAnimSpeedModifier, animation[npc.walkAnim.name].speed);
+		Assert.Equal (npc.idleAnimSpeedModifier, animation[npc.idleAnim.name].speed);
+		Scenes.Run (1);
+		Assert.Equal (npc.walkAnim.name, animation.playing);
+		Scenes.Run (9);
+		Assert.Equal (GameObject.Find ("Target").transform.position, npc.transform.position);
+		Assert.Equal (npc.idleAnim.name, animation.playing);
+	}
+
+	[Fact]
 	public void RideScoresItsDistanceAsTheNewBest () {
 		Load ("Bike");
 		Input.axes["Vertical"] = 1;

@@ -102,6 +102,7 @@ namespace CompleteProject
 			TargetSpawn.transform.position = new Vector3(RandomX, 2f, ObPathCS.zPostion);
 						
 			Instantiate(enemy[enemyIndex],TargetSpawn.transform.position, Quaternion.identity);
+			carCount++;
 			
 			
 			Debug.Log ("Car Created............................... >>>>>>>>>> : ");
