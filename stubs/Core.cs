@@ -128,13 +128,9 @@ namespace UnityEngine {
 		List<Invocation> invocations = new List<Invocation> ();
 		internal bool awake, started;
 
-		public void Invoke (string methodName, float time) { InvokeRepeating (methodName, time, 0); }
-
 		public void InvokeRepeating (string methodName, float time, float repeatRate) {
 			invocations.Add (new Invocation { method = methodName, due = Time.time + time, rate = repeatRate });
 		}
-
-		public void CancelInvoke () { invocations.Clear (); }
 
 		public void CancelInvoke (string methodName) { invocations.RemoveAll (i => i.method == methodName); }
 
@@ -148,11 +144,7 @@ namespace UnityEngine {
 				if (invocation.due > Time.time || !invocations.Contains (invocation)) {
 					continue;
 				}
-				if (invocation.rate > 0) {
-					invocation.due += invocation.rate;
-				} else {
-					invocations.Remove (invocation);
-				}
+				invocation.due += invocation.rate;
 				Engine.Call (this, invocation.method, null);
 			}
 		}
