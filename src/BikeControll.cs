@@ -67,6 +67,7 @@ public class BikeControll : MonoBehaviour {
 		
 		case RuntimePlatform.Android:
 		case RuntimePlatform.IPhonePlayer:
+			inputY = Input.GetAxis("Vertical");
 			inputX = Input.acceleration.x;
 			break;
 		case RuntimePlatform.OSXPlayer:
@@ -84,6 +85,8 @@ public class BikeControll : MonoBehaviour {
 			case RuntimePlatform.WindowsPlayer:
 			case RuntimePlatform.WindowsWebPlayer:
 			case RuntimePlatform.WindowsEditor:
+			inputY = Input.GetAxis("Vertical");
+			inputX = Input.GetAxis("Horizontal");
 			break;
 		
 		}
@@ -96,8 +99,8 @@ public class BikeControll : MonoBehaviour {
 
 		// auto Straighten
 		
-		if( turnAngle < -2 || turnAngle > 2 )
-		turnAngle = -turnAngle*Time.deltaTime*.1f;
+		else if( turnAngle < -2 || turnAngle > 2 )
+		turnAngle -= turnAngle*Time.deltaTime*.1f;
 		else
 		turnAngle=0;
 	

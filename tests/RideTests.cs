@@ -44,12 +44,27 @@ public class RideTests : SceneTest {
 		Assert.StartsWith ("Currne Gear: 0, Input Force: ", Find<GUIText> ("Gear").text);
 		Assert.StartsWith ("Engine RPM: ", Find<GUIText> ("RPM").text);
 
+		Input.axes["Horizontal"] = 1;
+		Scenes.Run (1);
+		Assert.Equal (18, controls.frontWheel.steerAngle);
+
 		Input.axes["Vertical"] = -1;
 		Input.buttons.Add ("Jump");
 		Scenes.Run (Scenes.FrameTime);
 		Assert.Equal (0, controls.rearWheel.motorTorque);
 		Assert.Equal (250, controls.rearWheel.brakeTorque);
 		Assert.Equal (250, controls.frontWheel.brakeTorque);
+	}
+
+	[Theory]
+	[InlineData (RuntimePlatform.WindowsPlayer)]
+	[InlineData (RuntimePlatform.Android)]
+	public void TheThrottleDrivesOnWindowsAndPhones (RuntimePlatform platform) {
+		Application.platform = platform;
+		Load ("Bike");
+		Input.axes["Vertical"] = 1;
+		Scenes.Run (3);
+		Assert.True (Bike.position.z > 1);
 	}
 
 	[Fact]

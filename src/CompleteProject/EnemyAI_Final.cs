@@ -63,7 +63,7 @@ namespace CompleteProject
 				transform.rotation = Quaternion.Slerp (transform.rotation, newRotation, Time.deltaTime);
 				isThereAnyThing = false;
 			}
-			transform.Translate(Vector3.forward * Time.fixedDeltaTime * speed);
+			transform.Translate(Vector3.forward * Time.deltaTime * speed);
 			Transform front = transform;
 			Transform back = transform;
 			// The inner rays reach 20 units just left and right of forward. A hit turns the car

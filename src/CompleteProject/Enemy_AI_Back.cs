@@ -74,7 +74,7 @@ namespace CompleteProject
 				
 			}
 			// Moves backward along its own axis, the direction the rays below check.
-			transform.Translate(-Vector3.forward * Time.fixedDeltaTime * speed);
+			transform.Translate(-Vector3.forward * Time.deltaTime * speed);
 
 			Transform front = transform;
 			Transform back = transform;
