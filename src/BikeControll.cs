@@ -12,7 +12,7 @@ public class BikeControll : MonoBehaviour {
 	bool isBrake;
 	float engineTorque;
 	float fltHandBrake=1f;
-	float engineRMP;
+	float engineRPM;
 	public float maxEngineRPM = 3000;
 	public int acceleration=1;
 	
@@ -125,7 +125,7 @@ public class BikeControll : MonoBehaviour {
 		
 		// At the speed or RPM limit, force decays 10% per frame rather than dropping to zero at
 		// once.
-		if( speed >= maxSpeed || engineRMP >= maxEngineRPM)
+		if( speed >= maxSpeed || engineRPM >= maxEngineRPM)
 		inputForce-=inputForce * 0.1f;
 		
 		engineTorque = inputForce*m2bRatio;
@@ -181,7 +181,7 @@ public class BikeControll : MonoBehaviour {
 		this.GetComponent<Rigidbody>().centerOfMass = centerOfMass;
 		
 		// Wheel RPM times gear ratio, so 300 wheel RPM in first gear (4.31) reads about 1293.
-		engineRMP = rearWheel.rpm * gearRatio[intCurrentGear];
+		engineRPM = rearWheel.rpm * gearRatio[intCurrentGear];
 		
 	
 				
@@ -238,7 +238,7 @@ public class BikeControll : MonoBehaviour {
 		
 		guiSpeed.text = "Speed: " + speed.ToString("f2") + " KM/h";
 		guiGear.text = "Currne Gear: " + intCurrentGear.ToString()+", Input Force: "+inputForce.ToString("f2");
-		guiRPM.text = "Engine RPM: " + engineRMP.ToString("f2")+", RW RPM: " + rearWheel.rpm; 
+		guiRPM.text = "Engine RPM: " + engineRPM.ToString("f2")+", RW RPM: " + rearWheel.rpm; 
 	}
 	
 	void ShiftGears()
@@ -246,13 +246,13 @@ public class BikeControll : MonoBehaviour {
 	
 		// Shifts up at 1400 engine RPM and down at 800. The gap keeps it from shifting straight
 		// back. Each shift cuts inputForce by a quarter, e.g. 40 to 30.
-		if( engineRMP>=1400 && intCurrentGear < (gearRatio.Length-1) )
+		if( engineRPM>=1400 && intCurrentGear < (gearRatio.Length-1) )
 		{
 			intCurrentGear++;
 			inputForce = inputForce*.75f;
 		}
 		
-		if( engineRMP<=800 && intCurrentGear>0 )
+		if( engineRPM<=800 && intCurrentGear>0 )
 		{
 			intCurrentGear--;
 			inputForce = inputForce*.75f;

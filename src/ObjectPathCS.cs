@@ -7,7 +7,7 @@ public class ObjectPathCS : MonoBehaviour {
 
 	public int LapNumber;
 
-	public float zPostion {
+	public float zPosition {
 		get { return transform.position.z; }
 	}
 }

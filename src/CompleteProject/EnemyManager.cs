@@ -97,9 +97,9 @@ namespace CompleteProject
 		  	// empty array throws here.
 		  	int enemyIndex = Random.Range (0, enemy.Length);
 		    float  RandomX = Random.Range (-5f, 5f);
-			spawnPosition = new Vector3 (RandomX, 1f, ObPathCS.zPostion);  //Random Spawn on X axis
+			spawnPosition = new Vector3 (RandomX, 1f, ObPathCS.zPosition);  //Random Spawn on X axis
 			// Cars appear at a random x in [-5, 5] and y = 2, at the camera path's current z.
-			TargetSpawn.transform.position = new Vector3(RandomX, 2f, ObPathCS.zPostion);
+			TargetSpawn.transform.position = new Vector3(RandomX, 2f, ObPathCS.zPosition);
 						
 			Instantiate(enemy[enemyIndex],TargetSpawn.transform.position, Quaternion.identity);
 			carCount++;
