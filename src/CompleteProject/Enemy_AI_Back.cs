@@ -64,11 +64,11 @@ namespace CompleteProject
 				// 0.1 the car is on. A car exactly at 0.1 doesn't turn.
 				if(transform.position.x < 0.1) //If car is less than X  = 0 Rotate Right
 				{
-					transform.Rotate(Vector3.up,50 * Time.smoothDeltaTime);
+					transform.Rotate(Vector3.up,rotationSpeed * Time.smoothDeltaTime);
 				}
 				else if(transform.position.x > 0.1) // If car is greater than 0 Rotate Left
 				{
-					transform.Rotate(Vector3.up,-50 * Time.smoothDeltaTime);
+					transform.Rotate(Vector3.up,-rotationSpeed * Time.smoothDeltaTime);
 				}
 				Debug.DrawRay(transform.position, transform.forward, Color.white);
 				
